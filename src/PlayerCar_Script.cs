@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using TouchTracker = dumperTouchTracker;
+using dumperscript = PlayerCar_Script;
 [Serializable]
 public class PlayerCar_Script: MonoBehaviour
 {

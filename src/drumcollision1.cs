@@ -1,3 +1,4 @@
+using dumperscript = PlayerCar_Script;
 [System.Serializable]
 public class drumcollision1 : UnityEngine.MonoBehaviour {
 

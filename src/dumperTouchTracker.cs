@@ -1,4 +1,5 @@
 using UnityEngine;
+using dumperscript = PlayerCar_Script;
 
 
 [System.Serializable]
