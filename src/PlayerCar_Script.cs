@@ -189,15 +189,22 @@ public class PlayerCar_Script: MonoBehaviour
     }
     public virtual void  Update()
     {
-        isPaused = true;
-        gmstate = egamestate.nonplay;
-        ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = false;
-        EngineTorque = 0;
-        // EngineTorque always ends at 40 here, whatever value is set in the Inspector.
-        EngineTorque = 40;
-        isPaused = false;
-        gmstate = egamestate.play;
-        ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = true;
+        // While paused the engine gives no torque; in play EngineTorque is 40, whatever value is
+        // set in the Inspector.
+        if(isPaused)
+        {
+            isPaused = true;
+            gmstate = egamestate.nonplay;
+            ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = false;
+            EngineTorque = 0;
+        }
+        else
+        {
+            EngineTorque = 40;
+            isPaused = false;
+            gmstate = egamestate.play;
+            ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = true;
+        }
         GameConstants.PlayerCarSpeed = rigidbody.velocity.magnitude;
         GameObject parkingarea = GameObject.Find("parkingarea");
         GameObject sattelzugmaschine_02 = GameObject.Find("sattelzugmaschine_02");
@@ -300,16 +307,15 @@ public class PlayerCar_Script: MonoBehaviour
         }
         if(levelCompleted == true && isCrashed == false && isPaused == false)
         {
-            // This runs on every OnGUI call while the level stays complete. It stores the score
-            // under the level name before score is recomputed below.
+            // This runs on every OnGUI call while the level stays complete. startTime freezes once
+            // play stops (see the check below), so 160 - 41 leaves a score of 119, which is stored
+            // under the level name.
+            score = (int)(timeDuration - startTime);
             PlayerPrefs.SetInt(Application.loadedLevelName, score);
             // The key is "LockedLevel" plus the level index, and it stores that same index, so
             // level 3 writes "LockedLevel3" = 3.
             PlayerPrefs.SetInt("LockedLevel" + Application.loadedLevel, Application.loadedLevel);
             PlayerPrefs.Save();
-            // startTime freezes once play stops (see the check below), so 160 - 41 leaves a score
-            // of 119.
-            score = (int)(timeDuration - startTime);
             this.ShowDialog(eDialogs.Success);
             gmstate = egamestate.nonplay;
             transform.FindChild("Camera").audio.Pause();

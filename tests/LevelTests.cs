@@ -57,4 +57,38 @@ public class LevelTests
         Assert.Equal("EngineIdle", car.audio.clip.name);
         Assert.True(car.audio.isPlaying);
     }
+
+    // Job 5
+    [Fact]
+    public void PauseHoldsUntilResumeIsClicked()
+    {
+        Level level = Play("frame", "click 760 40", "frame");
+        output.GetStringBuilder().Clear();
+        level.Run("frame 3");
+        Assert.True(PlayerCar_Script.isPaused);
+        Assert.Equal(3, Count("button resume-btn-off 220 200 100 54"));
+        Assert.Equal(0, Count("draw accelerator 735 335 50 139"));
+        Assert.Equal(0, level.car.FrontLeftWheel.motorTorque);
+        Assert.False(level.car.audio.isPlaying);
+        Assert.False(level.steering.enabled);
+        level.Run("click 270 227");
+        level.Run("frame 2");
+        Assert.False(PlayerCar_Script.isPaused);
+        Assert.True(level.steering.enabled);
+        Assert.True(level.car.audio.isPlaying);
+        Assert.Equal(1, Count("draw accelerator 735 335 50 139"));
+    }
+
+    // Job 9
+    [Fact]
+    public void LevelCompleteSavesTheScoreOfThisRun()
+    {
+        Level level = Play("frame 5", "complete", "frame");
+        string saved = output.ToString().Split('\n').First(each => each.StartsWith("saved"));
+        Assert.Equal(159, level.car.score);
+        Assert.Equal("saved Level1=159 LockedLevel1=1", saved.TrimEnd());
+        Assert.Equal(159, PlayerPrefs.GetInt("Level1"));
+        Assert.Contains("draw level-cmplted-frame ", output.ToString());
+        Assert.False(level.car.audio.isPlaying);
+    }
 }
