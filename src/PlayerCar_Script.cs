@@ -190,7 +190,8 @@ public class PlayerCar_Script: MonoBehaviour
     public virtual void  Update()
     {
         // While paused the engine gives no torque; in play EngineTorque is 40, whatever value is
-        // set in the Inspector.
+        // set in the Inspector. A crash or a completed level keeps the non-play state that showgui
+        // sets, so the controls stay hidden under its dialog.
         if(isPaused)
         {
             isPaused = true;
@@ -202,7 +203,8 @@ public class PlayerCar_Script: MonoBehaviour
         {
             EngineTorque = 40;
             isPaused = false;
-            gmstate = egamestate.play;
+            if(isCrashed == false && levelCompleted == false)
+                gmstate = egamestate.play;
             ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = true;
         }
         GameConstants.PlayerCarSpeed = rigidbody.velocity.magnitude;

@@ -197,6 +197,9 @@ public class LevelTests
         level.Run("frame 2");
         Assert.Contains("draw failed-frame", output.ToString());
         Assert.Equal(0, Time.timeScale);
+        output.GetStringBuilder().Clear();
+        level.Run("frame");
+        Assert.Equal(0, Count("button pause 730 9 60 59"));
         level.Run("click 300 227");
         level.Run("frame");
         Assert.False(PlayerCar_Script.isCrashed);
@@ -238,6 +241,9 @@ public class LevelTests
         Assert.Equal(159, PlayerPrefs.GetInt("Level1"));
         Assert.Contains("draw level-cmplted-frame ", output.ToString());
         Assert.False(level.car.audio.isPlaying);
+        output.GetStringBuilder().Clear();
+        level.Run("frame");
+        Assert.Equal(0, Count("button pause 730 9 60 59"));
     }
 
     // Job 10
