@@ -423,7 +423,10 @@ public class PlayerCar_Script: MonoBehaviour
             GUI.BeginGroup(GroupRect);
             GUI.DrawTexture(new Rect(GetWidth(180), GetHeight(40), GetWidth(440), GetHeight(334)), levelfailedtxture);
             if(GUI.Button(new Rect(GetWidth(250), GetHeight(200), GetWidth(100), GetHeight(54)), string.Empty, RestartButtonStyle))
+            {
                 isCrashed = false;
+                timenoted = false;
+            }
             if(GUI.Button(new Rect(GetWidth(420), GetHeight(200), GetWidth(100), GetHeight(54)), string.Empty, LevelsButtonStyle))
             {
                 

@@ -203,6 +203,11 @@ public class LevelTests
         level.Run("click 300 227");
         level.Run("frame");
         Assert.False(PlayerCar_Script.isCrashed);
+        level.Run("frame 30");
+        output.GetStringBuilder().Clear();
+        level.Run("hit Aicar");
+        level.Run("frame 20");
+        Assert.Contains("draw failed-frame", output.ToString());
     }
 
     [Fact]
