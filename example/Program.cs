@@ -40,7 +40,6 @@ public class Level
         camera.AddComponent<AudioSource>();
         cameraView = camera.transform;
         new GameObject("sattelzugauflieger_tieflader").AddComponent<trialerscript>();
-        new GameObject("parkingarea");
         drum = new GameObject("drum").AddComponent<drumcollision1>();
         car.Awake();
         car.Start();

@@ -194,7 +194,6 @@ public class PlayerCar_Script: MonoBehaviour
         // sets, so the controls stay hidden under its dialog.
         if(isPaused)
         {
-            isPaused = true;
             gmstate = egamestate.nonplay;
             ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = false;
             EngineTorque = 0;
@@ -202,14 +201,11 @@ public class PlayerCar_Script: MonoBehaviour
         else
         {
             EngineTorque = 40;
-            isPaused = false;
             if(isCrashed == false && levelCompleted == false)
                 gmstate = egamestate.play;
             ((tuchsteering)GetComponent(typeof(tuchsteering))).enabled = true;
         }
         GameConstants.PlayerCarSpeed = rigidbody.velocity.magnitude;
-        GameObject parkingarea = GameObject.Find("parkingarea");
-        GameObject sattelzugmaschine_02 = GameObject.Find("sattelzugmaschine_02");
         // Drag grows with speed, so 25 units/s gives a drag of 0.1 and 50 units/s gives 0.2.
         rigidbody.drag = rigidbody.velocity.magnitude / 250;
         // GearRatio must not be empty, and CurrentGear must index into it. With wheel rpm 100 and
@@ -231,7 +227,6 @@ public class PlayerCar_Script: MonoBehaviour
         FrontRightWheel.steerAngle = 10 * xAxis;
         FrontLeftWheel.brakeTorque = brakevaue;
         FrontRightWheel.brakeTorque = brakevaue;
-        int touchCount = Input.touchCount;
         // Every tracker is cleaned before this frame's touches are applied. The sweep below then
         // ends any tracker still not dirty.
         foreach (TouchTracker each in trackers)
@@ -246,7 +241,7 @@ public class PlayerCar_Script: MonoBehaviour
             if (tracker != null)
                 tracker.Update(Input.touches[i]);
             else
-                tracker = BeginTracking(Input.touches[i]);
+                BeginTracking(Input.touches[i]);
         }
         // Deletions are gathered in a separate list because removing from trackers inside its own
         // foreach would invalidate the enumerator and throw.

@@ -24,7 +24,6 @@ namespace UnityEngine
     public static class Input
     {
         public static Touch[] touches = new Touch[0];
-        public static int touchCount { get { return touches.Length; } }
     }
 
     public static class Application
