@@ -45,18 +45,17 @@ public class dumperTouchTracker
 
     public virtual void Begin(Touch touch) 
     {
-    	bool stateOn =true;
         // Touch positions have their origin at the bottom left, while the button rects are tested
         // with y flipped, so y becomes Screen.height minus y before Contains.
-        Vector2 p = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
+        Vector2 p = new Vector2(touch.position.x, Screen.height - touch.position.y);
         if(dumperscript.btnForwardRect.Contains(p)){
             dumperscript.ForwardButtonPressed = true;
             // The same forward button drives either way: with isParkingGear true it sets forward,
             // otherwise reverse.
-            if(dumperscript.isParkingGear == true && dumperscript.ForwardButtonPressed == stateOn){
+            if(dumperscript.isParkingGear == true && dumperscript.ForwardButtonPressed == true){
                 moveForward = true;
             }
-            else if(dumperscript.isParkingGear == false && dumperscript.ForwardButtonPressed == stateOn){
+            else if(dumperscript.isParkingGear == false && dumperscript.ForwardButtonPressed == true){
                 moveBackward = true;
             }
         }
@@ -83,16 +82,14 @@ public class dumperTouchTracker
 
     public virtual void Update (Touch touch) 
     {
-    	bool stateOn =true;
         this.touch = touch;
 
-        Vector2 p = new Vector2(touch.position.x, (float)Screen.height - touch.position.y);
         isDirty = true;
         
         // If the gear flips while the finger is held, throttle drops to 0 and the direction flags
         // swap, so the next Update applies the new sign (0.9 becomes -0.9, or the reverse).
         if(moveForward){
-            if(dumperscript.isParkingGear == stateOn){
+            if(dumperscript.isParkingGear == true){
                 dumperscript.simplevaue = 0.9f;
             }
             else{
@@ -113,9 +110,8 @@ public class dumperTouchTracker
                 moveBackward = false;
             }
         }
-        if(brake == stateOn){
+        if(brake == true){
            dumperscript.brakevaue = 10;
-            dumperscript.brakevaue = 10;
         }
     }
 
@@ -142,7 +138,6 @@ public class dumperTouchTracker
        {
            brake = false;
             dumperscript.BrakeButtonPressed = false;
-            dumperscript.brakevaue = 0;
             dumperscript.brakevaue = 0;
        }
     }
