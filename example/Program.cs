@@ -131,7 +131,7 @@ public class Level
     string State()
     {
         Vector3 view = cameraView.position;
-        return FormattableString.Invariant($"t={Time.time} throttle={PlayerCar_Script.simplevaue} brake={PlayerCar_Script.brakevaue} gear={(PlayerCar_Script.isParkingGear ? "parking" : "reverse")} xAxis={PlayerCar_Script.xAxis} motor={car.FrontLeftWheel.motorTorque} steer={car.FrontLeftWheel.steerAngle} brakeTorque={car.FrontLeftWheel.brakeTorque} currentGear={car.CurrentGear} pitch={car.audio.pitch} drag={car.rigidbody.drag} speed={GameConstants.PlayerCarSpeed} crashed={PlayerCar_Script.isCrashed} paused={PlayerCar_Script.isPaused} timeScale={Time.timeScale} score={car.score} camera={view.x},{view.y},{view.z}");
+        return FormattableString.Invariant($"t={Time.time} throttle={PlayerCar_Script.throttleValue} brake={PlayerCar_Script.brakeValue} gear={(PlayerCar_Script.isParkingGear ? "parking" : "reverse")} xAxis={PlayerCar_Script.xAxis} motor={car.FrontLeftWheel.motorTorque} steer={car.FrontLeftWheel.steerAngle} brakeTorque={car.FrontLeftWheel.brakeTorque} currentGear={car.CurrentGear} pitch={car.audio.pitch} drag={car.rigidbody.drag} speed={GameConstants.PlayerCarSpeed} crashed={PlayerCar_Script.isCrashed} paused={PlayerCar_Script.isPaused} timeScale={Time.timeScale} score={car.score} camera={view.x},{view.y},{view.z}");
     }
 
     public static void Main(string[] args)

@@ -80,9 +80,9 @@ public class PlayerCar_Script: MonoBehaviour
     public float MaxEngineRPM = 300;
     public float MinEngineRPM = 100;
     [NonSerialized]
-    public static float simplevaue;
+    public static float throttleValue;
     [NonSerialized]
-    public static float brakevaue;
+    public static float brakeValue;
     float EngineRPM;
     public GUISkin mainskin;
     bool doWindow0 = false;
@@ -220,13 +220,13 @@ public class PlayerCar_Script: MonoBehaviour
             audio.pitch = 2.0f;
         // Only the front wheels are driven. A higher ratio gives less torque: 40 / 2 * 1 = 20. A
         // zero ratio would divide by zero.
-        FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
-        FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * simplevaue;
+        FrontLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttleValue;
+        FrontRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * throttleValue;
         // The front wheels steer 10 degrees per unit of xAxis.
         FrontLeftWheel.steerAngle = 10 * xAxis;
         FrontRightWheel.steerAngle = 10 * xAxis;
-        FrontLeftWheel.brakeTorque = brakevaue;
-        FrontRightWheel.brakeTorque = brakevaue;
+        FrontLeftWheel.brakeTorque = brakeValue;
+        FrontRightWheel.brakeTorque = brakeValue;
         // Every tracker is cleaned before this frame's touches are applied. The sweep below then
         // ends any tracker still not dirty.
         foreach (TouchTracker each in trackers)

@@ -90,10 +90,10 @@ public class dumperTouchTracker
         // swap, so the next Update applies the new sign (0.9 becomes -0.9, or the reverse).
         if(moveForward){
             if(dumperscript.isParkingGear == true){
-                dumperscript.simplevaue = 0.9f;
+                dumperscript.throttleValue = 0.9f;
             }
             else{
-                dumperscript.simplevaue = 0;
+                dumperscript.throttleValue = 0;
                 dumperscript.isParkingGear = false;
                 moveForward = false;
                 moveBackward = true;
@@ -101,17 +101,17 @@ public class dumperTouchTracker
         }
         if(moveBackward){
             if(dumperscript.isParkingGear == false){
-                dumperscript.simplevaue = -0.9f;
+                dumperscript.throttleValue = -0.9f;
             }
             else{
-                dumperscript.simplevaue = 0;
+                dumperscript.throttleValue = 0;
                 dumperscript.isParkingGear = true;
                 moveForward = true;
                 moveBackward = false;
             }
         }
         if(brake == true){
-           dumperscript.brakevaue = 10;
+           dumperscript.brakeValue = 10;
         }
     }
 
@@ -127,18 +127,18 @@ public class dumperTouchTracker
        if(moveForward){
         moveForward = false;
         dumperscript.ForwardButtonPressed = false;
-        dumperscript.simplevaue = 0f;
+        dumperscript.throttleValue = 0f;
        }
        if (moveBackward) {
        	moveBackward = false;
        	dumperscript.ForwardButtonPressed = false;
-		dumperscript.simplevaue = 0f;
+		dumperscript.throttleValue = 0f;
        }
        if (brake)
        {
            brake = false;
             dumperscript.BrakeButtonPressed = false;
-            dumperscript.brakevaue = 0;
+            dumperscript.brakeValue = 0;
        }
     }
 }

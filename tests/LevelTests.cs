@@ -19,8 +19,8 @@ public class LevelTests
         PlayerCar_Script.isCrashed = false;
         PlayerCar_Script.cemracollision = false;
         PlayerCar_Script.isParkingGear = true;
-        PlayerCar_Script.simplevaue = 0;
-        PlayerCar_Script.brakevaue = 0;
+        PlayerCar_Script.throttleValue = 0;
+        PlayerCar_Script.brakeValue = 0;
         PlayerCar_Script.ForwardButtonPressed = false;
         PlayerCar_Script.BrakeButtonPressed = false;
     }
@@ -68,12 +68,12 @@ public class LevelTests
     {
         PlayerCar_Script.isParkingGear = parkingGear;
         Level level = Play("touch 0 760 80", "frame 2");
-        Assert.Equal(throttle, PlayerCar_Script.simplevaue);
+        Assert.Equal(throttle, PlayerCar_Script.throttleValue);
         Assert.Equal(40 / 4f * throttle, level.car.FrontLeftWheel.motorTorque, 4);
         Assert.Equal(40 / 4f * throttle, level.car.FrontRightWheel.motorTorque, 4);
         level.Run("lift 0");
         level.Run("frame 2");
-        Assert.Equal(0, PlayerCar_Script.simplevaue);
+        Assert.Equal(0, PlayerCar_Script.throttleValue);
         Assert.Equal(0, level.car.FrontLeftWheel.motorTorque);
     }
 
@@ -82,13 +82,13 @@ public class LevelTests
     {
         Level level = Play("touch 0 760 80", "frame", "touch 1 750 235", "frame 3");
         Assert.False(PlayerCar_Script.isParkingGear);
-        Assert.Equal(-0.9f, PlayerCar_Script.simplevaue);
+        Assert.Equal(-0.9f, PlayerCar_Script.throttleValue);
         level.Run("lift 1");
         level.Run("frame");
         level.Run("touch 1 750 235");
         level.Run("frame 3");
         Assert.True(PlayerCar_Script.isParkingGear);
-        Assert.Equal(0.9f, PlayerCar_Script.simplevaue);
+        Assert.Equal(0.9f, PlayerCar_Script.throttleValue);
     }
 
     [Fact]
@@ -99,8 +99,8 @@ public class LevelTests
         Assert.Equal(10, level.car.FrontRightWheel.brakeTorque);
         level.Run("lift 0");
         level.Run("frame 2");
-        Assert.Equal(0, PlayerCar_Script.simplevaue);
-        Assert.Equal(10, PlayerCar_Script.brakevaue);
+        Assert.Equal(0, PlayerCar_Script.throttleValue);
+        Assert.Equal(10, PlayerCar_Script.brakeValue);
         Assert.Equal(10, level.car.FrontLeftWheel.brakeTorque);
     }
 
