@@ -38,7 +38,6 @@ public class LevelTests
         return output.ToString().Split('\n').Count(each => each.TrimEnd() == line);
     }
 
-    // Job 1
     [Fact]
     public void LoadsTheLevelScaledWithEveryResource()
     {
@@ -60,7 +59,6 @@ public class LevelTests
         Assert.True(car.audio.isPlaying);
     }
 
-    // Job 2
     [Theory]
     [InlineData(true, 0.9f)]
     [InlineData(false, -0.9f)]
@@ -104,7 +102,6 @@ public class LevelTests
         Assert.Equal(10, level.car.FrontLeftWheel.brakeTorque);
     }
 
-    // Job 3
     [Fact]
     public void FingerOnTheLeftHalfSteers()
     {
@@ -118,7 +115,6 @@ public class LevelTests
         Assert.Equal(0, level.car.FrontLeftWheel.steerAngle);
     }
 
-    // Job 4
     [Fact]
     public void EngineRpmSetsGearPitchDragAndSpeed()
     {
@@ -145,7 +141,6 @@ public class LevelTests
         Assert.Equal(shifted, level.car.CurrentGear);
     }
 
-    // Job 5
     [Fact]
     public void HudDrawsEachControlInItsState()
     {
@@ -183,7 +178,6 @@ public class LevelTests
         Assert.Equal(1, Count("draw accelerator 735 335 50 139"));
     }
 
-    // Job 6
     [Fact]
     public void CrashIntoAnAiCarShowsTheFailedDialogAfterTheWholeSecond()
     {
@@ -218,7 +212,6 @@ public class LevelTests
         Assert.DoesNotContain("sound Glass", output.ToString());
     }
 
-    // Job 7
     [Fact]
     public void BarrelHitByTrafficCrashesTheTruck()
     {
@@ -227,7 +220,6 @@ public class LevelTests
         Assert.Contains("draw failed-frame", output.ToString());
     }
 
-    // Job 8
     [Fact]
     public void TriggerSoundsTheHorn()
     {
@@ -235,7 +227,6 @@ public class LevelTests
         Assert.Equal(1, Count("sound horn"));
     }
 
-    // Job 9
     [Fact]
     public void LevelCompleteSavesTheScoreOfThisRun()
     {
@@ -251,7 +242,6 @@ public class LevelTests
         Assert.Equal(0, Count("button pause 730 9 60 59"));
     }
 
-    // Job 10
     [Fact]
     public void TimeOverShowsTheFailedDialog()
     {
@@ -261,7 +251,6 @@ public class LevelTests
         Assert.False(level.car.audio.isPlaying);
     }
 
-    // Job 11
     [Fact]
     public void GameDataIsOneInstanceWithItsRanksAndFontSize()
     {
